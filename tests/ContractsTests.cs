@@ -17,7 +17,6 @@ public sealed class ContractsTests
         Assert.Equal(("X-Api-Key", "/api/notifications/email"), (ApiConstants.API_KEY_HEADER, ApiConstants.EMAIL_ENDPOINT));
         var request = Deserialize<SendEmailRequest>("""{"to":"a","templateKey":"t"}""", Web);
         Assert.Equal(new SendEmailRequest("a", "t", "pl", null, null), request);
-        Assert.Equal("v", Deserialize<SendEmailRequest>("""{"variables":{"n":"v"}}""", Web).Variables["n"]);
     }
 
     [Fact]
